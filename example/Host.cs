@@ -30,6 +30,7 @@ public static class Host
         Scenes.Register();
         SceneManager.LoadScene("MainMenu");
         Engine.Frame();
+        Engine.Frame();
     }
 
     public static void Do(string line)

@@ -136,6 +136,10 @@ public class Shop : MonoBehaviour
         {
             custoDoubleScore = PlayerPrefs.GetInt("CustoMultiplicadorScore");
         }
+        if(PlayerPrefs.HasKey("CustoPowerUpTime"))
+        {
+            custoPowerUpTime = PlayerPrefs.GetInt("CustoPowerUpTime");
+        }
         // Also read by each PowerUp pickup as its duration in seconds.
         if(PlayerPrefs.HasKey("PowerUpLenght"))
         {
@@ -185,6 +189,7 @@ public class Shop : MonoBehaviour
         PlayerPrefs.SetInt("MultiplicadorCoins", multiplicadorCoins);
         PlayerPrefs.SetInt("CustoMultiplicadorCoins", custoDoubleCoins);
         PlayerPrefs.SetInt("CustoMultiplicadorScore", custoDoubleScore);
+        PlayerPrefs.SetInt("CustoPowerUpTime", custoPowerUpTime);
         PlayerPrefs.SetFloat("PowerUpLenght", powerUpLenght);
         PlayerPrefs.SetInt("PowerupUpgradeNumber", powerupUpgradeAchiv);
         PlayerPrefs.SetInt("CoinsGastas", coinsGastas);
