@@ -197,7 +197,11 @@ public class JobTests : Play
     [Fact]
     public void DeathMenuRestartsTheRunInPlaceOrQuitsToTheMainMenu()
     {
-        Open("click MainMenu.PlayGame", "wait 4", "click DeathMenu.RestartGame", "wait 0.2");
+        Open("click MainMenu.PlayGame", "wait 0.2");
+        Enemies();
+        Do("wait 4");
+        Assert.Equal(1, Find<GameManager>().thePlayer.vidas);
+        Do("click DeathMenu.RestartGame", "wait 0.2");
         Assert.Equal("Game", Scene);
         Assert.False(Shows("DeathMenu"));
         Assert.InRange(Player.position.x, 0, 2);

@@ -17,7 +17,7 @@ public abstract class Play
         PlayerPrefs.DeleteAll();
         UnityEngine.Random.InitState(7);
         Time.timeScale = 1;
-        Console.SetOut(output);
+        Console.SetOut(output = new StringWriter());
         Do(commands);
     }
 
