@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class Camera : Behaviour
+    public class Camera : Component
     {
         public float orthographicSize = 5;
         public float aspect = 16f / 9f;
@@ -22,7 +22,7 @@ namespace UnityEngine
         }
     }
 
-    public class Animator : Behaviour
+    public class Animator : Component
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         public void SetBool(string name, bool value) => parameters[name] = value;
@@ -32,7 +32,7 @@ namespace UnityEngine
     public class AudioClip : Object { }
 
     /// <summary>Stands in for the speaker: prints the clip's name.</summary>
-    public class AudioSource : Behaviour
+    public class AudioSource : Component
     {
         public void PlayOneShot(AudioClip clip) => Console.WriteLine("sound: " + clip?.name);
     }
