@@ -71,7 +71,7 @@ namespace UnityEngine
         public static void InitState(int seed) => random = new System.Random(seed);
 
         /// <summary>From min up to max, max left out.</summary>
-        public static int Range(int min, int max) => max > min ? random.Next(min, max) : min;
+        public static int Range(int min, int max) => random.Next(min, max);
 
         /// <summary>Between the two bounds, given in either order.</summary>
         public static float Range(float min, float max) => min + (max - min) * (float)random.NextDouble();
