@@ -55,9 +55,10 @@ public class PauseMenu : MonoBehaviour
         Time.timeScale = 1f;
         pauseMenu.SetActive(false);
         pauseButton.SetActive(true);
-        vida1.gameObject.SetActive(true);
-        vida2.gameObject.SetActive(true);
-        vida3.gameObject.SetActive(true);
+        int vidas = FindObjectOfType<CharMovement>().vidas;
+        vida1.gameObject.SetActive(vidas >= 1);
+        vida2.gameObject.SetActive(vidas >= 2);
+        vida3.gameObject.SetActive(vidas >= 3);
         score.gameObject.SetActive(true);
         coinimage.gameObject.SetActive(true);
          coinnumber.gameObject.SetActive(true);

@@ -217,14 +217,18 @@ public class JobTests : Play
     [Fact]
     public void PauseStopsTimeAndHidesTheHudUntilResumeAndRestartOrQuitFromIt()
     {
-        Open("click MainMenu.PlayGame", "wait 0.5", "click PauseMenu.PauseGame");
+        Open("click MainMenu.PlayGame", "wait 0.5");
+        Enemies();
+        Do("wait 0.2", "click PauseMenu.PauseGame");
         float x = Player.position.x, score = Find<ScoreManager>().scoreCount;
         Do("wait 1");
         Assert.Equal((x, score), (Player.position.x, Find<ScoreManager>().scoreCount));
         Assert.True(Shows("PausePanel") && !Shows("scoreText") && !Shows("vida1") && !Shows("PauseButton"));
-        Do("click PauseMenu.ResumeGame", "wait 0.2");
+        Do("click PauseMenu.ResumeGame");
+        Assert.True(!Shows("PausePanel") && Shows("scoreText") && Shows("vida1") && Shows("vida2") && !Shows("vida3") && Shows("PauseButton"));
+        Do("wait 0.3");
         Assert.True(Player.position.x > x);
-        Assert.True(!Shows("PausePanel") && Shows("scoreText") && Shows("vida1") && Shows("PauseButton"));
+        Assert.Equal((1, true, false), (Find<CharMovement>().vidas, Shows("vida1"), Shows("vida2")));
 
         Do("click PauseMenu.PauseGame", "click PauseMenu.RestartGame");
         Assert.Equal(1, Time.timeScale);
