@@ -120,7 +120,7 @@ public static class Scenes
         cm.groundCheck = Make("GroundCheck", 0, -4, player.transform).transform;
         cm.groundCheckRadius = 0.1f;
         Set(cm, "whatIsGround", (LayerMask)(1 << groundLayer));
-        Set(cm, "shootPoint", Make("ShootPoint", 1, -3, player.transform).transform);
+        Set(cm, "shootPoint", Make("ShootPoint", 1, -2, player.transform).transform);
         Set(cm, "tiro", new[] { Shuriken(0), Shuriken(1), Shuriken(2), Shuriken(3) });
         Set(cm, "speedTiro", 15);
         Set(cm, "playerProjectilesPool", Make("ProjectilePool").transform);

@@ -83,12 +83,14 @@ public class JobTests : Play
         Assert.Null(Find<TiroScript>());
         Assert.Equal(5, shuriken.transform.parent.childCount);
 
-        Fly();
-        Enemies();
+        // From the ground, at a trio placed as PlatformGenerator places one on the player's platform.
+        Do("click PauseMenu.PauseGame", "click PauseMenu.RestartGame", "wait 0.3");
+        Assert.True(Find<CharMovement>().grounded);
+        Find<EnemySpawner>().SpawnEnemies(GameObject.Find("StartPlatform").transform.position + new Vector3(Player.position.x + 8, 1));
         float score = Find<ScoreManager>().scoreCount;
-        Do("click TouchControls.Shoot", "wait 0.3");
-        Assert.InRange(Find<ScoreManager>().scoreCount - score, 10, 12);
-        Assert.Equal(1, PlayerPrefs.GetInt("InimigosTotal"));
+        Do("click TouchControls.Shoot", "wait 0.4", "click TouchControls.Shoot", "wait 0.3");
+        Assert.InRange(Find<ScoreManager>().scoreCount - score, 20, 24);
+        Assert.Equal((2, 3), (PlayerPrefs.GetInt("InimigosTotal"), Find<CharMovement>().vidas));
     }
 
     [Fact]

@@ -29,7 +29,7 @@ public class RuleTests : Play
         Open("click MainMenu.PlayGame", "wait 0.2");
         Fly();
         GameObject wall = Object.Instantiate(Find<PlatformGenerator>().theObjectPools[0].pooledObject);
-        wall.transform.position = Player.position + new Vector3(6, 0);
+        wall.transform.position = GameObject.Find("ShootPoint").transform.position + new Vector3(5, 0);
         Do("click TouchControls.Shoot", "wait 0.3");
         Assert.Null(Find<TiroScript>());
 
