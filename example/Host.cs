@@ -12,7 +12,7 @@ using UnityEngine.UI;
 ///   click Script.Method   a button: that public method of the script on an active object
 ///   key KeyCode           holds that key for one frame
 ///   wait seconds          runs that much game time
-///   show                  prints the screen
+///   show                  prints the screen and the mixer's Master level
 /// At the end of the input it saves PlayerPrefs.
 /// </summary>
 public static class Host
@@ -70,6 +70,8 @@ public static class Host
     static void Show()
     {
         Console.WriteLine("scene: " + SceneManager.GetActiveScene().name);
+        Scenes.mixer.GetFloat("Master", out float master);
+        Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "mixer: Master {0:0} dB", master));
         foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
         {
             string text = t.GetComponent<Text>()?.text;

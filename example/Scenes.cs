@@ -59,6 +59,7 @@ public static class Scenes
         }
         // Cosmetic tab: the four shuriken skins, each but the first with a buy button, a price and
         // an unlocked badge.
+        int[] prices = { 0, shop.custoShurikenOne, shop.custoShurikenTwo, shop.custoShurikenThree };
         for (int i = 0; i <= 3; i++)
         {
             GameObject item = Make("shuriken_" + i, active: false);
@@ -66,7 +67,9 @@ public static class Scenes
             Set(shop, "selected" + i, Icon("selected" + i, item.transform, false));
             if (i == 0) continue;
             Set(shop, "buy" + i, Icon("buy" + i, item.transform));
-            Set(shop, "custo" + i, Make("custo" + i, parent: item.transform));
+            Text price = Label("custo" + i, item.transform);
+            price.text = "" + prices[i];
+            Set(shop, "custo" + i, price.gameObject);
             Set(shop, "unlock" + i, Icon("unlock" + i, item.transform, false));
         }
     }

@@ -19,7 +19,8 @@ public class JobTests : Play
     [Fact]
     public void MuteAndUnmuteSetTheMixerAndSwapTheIcons()
     {
-        Open("click MainMenu.Mute");
+        Open("click MainMenu.Mute", "show");
+        Assert.Contains("mixer: Master -80 dB", output.ToString());
         Assert.Equal((-80f, false, true), (Master, Shows("somON"), Shows("somOFF")));
         Do("click MainMenu.Unmute");
         Assert.Equal((0f, true, false), (Master, Shows("somON"), Shows("somOFF")));
@@ -313,6 +314,7 @@ public class JobTests : Play
         Do("click MainMenu.Shop");
         Assert.True(Shows("maisScore") && !Shows("shuriken_2"));
         Do("click Shop.CosmeticTab", "click Shop.SelectedTwo");
+        Assert.Equal("1000", Text("custo2"));
         Assert.True(!Shows("maisScore") && Shows("shuriken_2") && Shows("buy2") && Shows("selected0") && !Shows("selected2"));
         Do("click Shop.ShurikenTwo", "click Shop.ShurikenTwo");
         Shop shop = Find<Shop>();
