@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// <summary>
 /// The host's part: opens the game on "MainMenu" and takes a player's commands, one a line, each
 /// followed by at least one frame:
-///   click Script.Method   a button: that public method of the script on an active object
+///   click Script.Method   a button that shows: that public method of the script on an active object
 ///   key KeyCode           holds that key for one frame
 ///   wait seconds          runs that much game time
 ///   show                  prints the screen and the mixer's Master level
@@ -61,7 +61,9 @@ public static class Host
         string[] parts = button.Split('.');
         MonoBehaviour script = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(s => s.GetType().Name == parts[0]);
         MethodInfo method = parts.Length == 2 ? script?.GetType().GetMethod(parts[1], Type.EmptyTypes) : null;
-        if (method == null)
+        object holder = Scenes.buttons.TryGetValue(button, out string field) ? script?.GetType().GetField(field).GetValue(script) : script;
+        GameObject place = holder as GameObject ?? (holder as Component)?.gameObject;
+        if (method == null || !place.activeInHierarchy)
             Console.WriteLine("no " + button + " button on the screen");
         else
             method.Invoke(script, null);

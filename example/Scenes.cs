@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.Audio;
@@ -13,6 +14,25 @@ public static class Scenes
     /// <summary>The mixer asset: one for the whole program, with "Master" exposed at 0 dB.</summary>
     public static readonly AudioMixer mixer = new AudioMixer("Master");
     const int groundLayer = 8;
+
+    /// <summary>
+    /// The buttons that sit on another object than their script's, as in the scenes: the script's
+    /// field that holds that object. A button can be pressed only while its object shows.
+    /// </summary>
+    public static readonly Dictionary<string, string> buttons = new Dictionary<string, string>
+    {
+        ["Achievements.KillEnemies"] = "collectEnemies", ["Achievements.CollectCoins"] = "collectCoins",
+        ["Achievements.GetScore"] = "collectScore", ["Achievements.CollectPowerUps"] = "collectPowerups",
+        ["Achievements.UpgradePowerUps"] = "collectPowerUpgrades", ["Achievements.CoinsSpent"] = "collectCoinsGastas",
+        ["Achievements.CosmeticItems"] = "collectCosmetic",
+        ["PauseMenu.PauseGame"] = "pauseButton", ["PauseMenu.ResumeGame"] = "pauseMenu",
+        ["PauseMenu.RestartGame"] = "pauseMenu", ["PauseMenu.QuitToMainMenu"] = "pauseMenu",
+        ["Shop.AddMultiplicadorScore"] = "maisScore", ["Shop.AddMultiplicadorCoins"] = "maisCoins", ["Shop.AddTempoPowerUps"] = "maisTempo",
+        ["Shop.ShurikenOne"] = "buy1", ["Shop.ShurikenTwo"] = "buy2", ["Shop.ShurikenThree"] = "buy3",
+        ["Shop.SelectedZero"] = "shuriken_0", ["Shop.SelectedOne"] = "shuriken_1",
+        ["Shop.SelectedTwo"] = "shuriken_2", ["Shop.SelectedThree"] = "shuriken_3",
+        ["MainMenu.Mute"] = "somON", ["MainMenu.Unmute"] = "somOFF", ["PauseMenu.Mute"] = "somON", ["PauseMenu.Unmute"] = "somOFF",
+    };
 
     public static void Register()
     {

@@ -188,6 +188,7 @@ public class JobTests : Play
         Do("wait 1");
         Assert.True(Shows("DeathMenu"));
         Assert.False(Shows("scoreText") || Shows("PauseButton") || Shows("coinImage") || Shows("coinNumberInGame") || Shows("vida1") || Shows("Player"));
+        Do("click PauseMenu.PauseGame", "click PauseMenu.QuitToMainMenu");
         Assert.Equal(2, PlayerPrefs.GetInt("TotalCoins"));
         Assert.Equal(2, PlayerPrefs.GetInt("TotalCoinsAchiv"));
         Assert.InRange(PlayerPrefs.GetFloat("ScoreTotal"), score, score + 1);
@@ -289,7 +290,7 @@ public class JobTests : Play
     {
         Open();
         PlayerPrefs.SetInt("TotalCoins", 199);
-        Do("click MainMenu.Shop", "click Shop.AddMultiplicadorScore", "click Shop.AddMultiplicadorCoins", "click Shop.AddTempoPowerUps", "click Shop.ShurikenOne");
+        Do("click MainMenu.Shop", "click Shop.AddMultiplicadorScore", "click Shop.AddMultiplicadorCoins", "click Shop.AddTempoPowerUps", "click Shop.CosmeticTab", "click Shop.ShurikenOne");
         Shop shop = Find<Shop>();
         Assert.Equal((199, 2, 2, 5f, 0), (shop.coins, shop.multiplicadorScore, shop.multiplicadorCoins, shop.powerUpLenght, shop.shurikenUmUnlocked));
         Assert.Equal("x 199", Text("totalCoins"));
@@ -340,7 +341,7 @@ public class JobTests : Play
         Assert.Equal("10 / 25", Text("coins"));
         Assert.Equal("Kill 20 Enemies  Reward: 25 Coins", Text("enemiesToKill").Replace("\n", " "));
         Assert.True(Shows("collectEnemies") && !Shows("enemies") && Shows("collectCosmetic") && !Shows("collectCoins"));
-        Do("click Achievements.KillEnemies");
+        Do("click Achievements.KillEnemies", "click Achievements.KillEnemies", "click Achievements.CollectCoins");
         Assert.Equal(25, PlayerPrefs.GetInt("TotalCoins"));
         Assert.Equal("20 / 40", Text("enemies"));
         Assert.StartsWith("Kill 40 Enemies", Text("enemiesToKill"));
