@@ -218,17 +218,17 @@ public class Achievements : MonoBehaviour //Achievements: todos os dados relativ
         }
 
         //Se tiver passado todos os inimigos a matar para concluir o objetivo, as caixas vão-se alterar
-        if (enemiesKilled >= enemiesForNextAchiv)
+        if (enemiesKilled >= enemiesForNextAchiv && !collectEnemies.gameObject.activeSelf)
         {
             enemies.gameObject.SetActive(false); //Determinar que o texto já não aparece
             collectEnemies.gameObject.SetActive(true); //Determinar que a caixa com o sinal de + vai aparecer
-            // If kills exceed the goal by more than one step, the next frames raise it again while
-            // the claim box stays shown, but only one reward is paid per click.
+            // The goal is raised once per claim box: while the box shows, the next goal waits for
+            // the click, so kills several steps above the goal pay one reward per step.
             enemiesForNextAchiv += 20; //Aumentar a próxima meta para saber quantos inimigos é preciso destruir
 
         }
 
-        if (coinsCollected >= coinsForNextAchiv)
+        if (coinsCollected >= coinsForNextAchiv && !collectCoins.gameObject.activeSelf)
         {
             coins.gameObject.SetActive(false);
             collectCoins.gameObject.SetActive(true);
@@ -236,7 +236,7 @@ public class Achievements : MonoBehaviour //Achievements: todos os dados relativ
 
         }
 
-        if (scoreTotal >= scoreForNextAchiv)
+        if (scoreTotal >= scoreForNextAchiv && !collectScore.gameObject.activeSelf)
         {
             score.gameObject.SetActive(false);
             collectScore.gameObject.SetActive(true);
@@ -245,21 +245,21 @@ public class Achievements : MonoBehaviour //Achievements: todos os dados relativ
 
         }
 
-        if (powerUpsCollected >= powerUpsForNextAchiv)
+        if (powerUpsCollected >= powerUpsForNextAchiv && !collectPowerups.gameObject.activeSelf)
         {
             powerUps.gameObject.SetActive(false);
             collectPowerups.gameObject.SetActive(true);
             powerUpsForNextAchiv += 15;
         }
 
-        if (powerUpsUpgraded >= powerUpsUpgradedNextAchiv)
+        if (powerUpsUpgraded >= powerUpsUpgradedNextAchiv && !collectPowerUpgrades.gameObject.activeSelf)
         {
             upgrades.gameObject.SetActive(false);
             collectPowerUpgrades.gameObject.SetActive(true);
             powerUpsUpgradedNextAchiv += 5;
         }
 
-        if (coinsSpent >= coinsSpentForNextAchiv)
+        if (coinsSpent >= coinsSpentForNextAchiv && !collectCoinsGastas.gameObject.activeSelf)
         {
             coinsGastas.gameObject.SetActive(false);
             collectCoinsGastas.gameObject.SetActive(true);
@@ -268,7 +268,7 @@ public class Achievements : MonoBehaviour //Achievements: todos os dados relativ
 
         // Goal advances by one item at a time while the display counts toward 3, so each cosmetic
         // bought shows a claim box worth 100 coins.
-        if (cosmeticItemsCollected >= cosmeticItemsCollectedForNextAchiv)
+        if (cosmeticItemsCollected >= cosmeticItemsCollectedForNextAchiv && !collectCosmetic.gameObject.activeSelf)
         {
             cosmeticItemsNr.gameObject.SetActive(false);
             collectCosmetic.gameObject.SetActive(true);

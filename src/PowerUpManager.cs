@@ -85,8 +85,11 @@ public class PowerUpManager : MonoBehaviour
         doubleCoins = coins;
         powerupLenghtCounter = time;
 
-        // The rate at activation is the one restored when the timer reaches zero.
-        normalPointsPerSecond = sm.pointsPerSecond;
+        // The rate from before any active power-up is the one restored when the timer reaches zero.
+        if (!powerUpActive)
+        {
+            normalPointsPerSecond = sm.pointsPerSecond;
+        }
 
 
         powerUpActive = true;

@@ -199,83 +199,82 @@ public class Shop : MonoBehaviour
         custoS.text = "" + custoDoubleScore;
         custoT.text = "" + custoPowerUpTime;
 
-        // Each level lights one bar, and nothing here switches a bar off. Levels 3 to 7 map to
-        // bars 1 to 5. Level 2 is the base and has no extra bar.
-        if(multiplicadorScore == 3)
+        // Each level lights its bar and the ones below it, and nothing here switches a bar off.
+        // Levels 3 to 7 map to bars 1 to 5. Level 2 is the base and has no extra bar.
+        if(multiplicadorScore >= 3)
         {
             barra1_s.gameObject.SetActive(true);
 
         }
-        if(multiplicadorScore == 4)
+        if(multiplicadorScore >= 4)
         {
             barra2_s.gameObject.SetActive(true);
 
         }
-        if(multiplicadorScore == 5)
+        if(multiplicadorScore >= 5)
         {
             barra3_s.gameObject.SetActive(true);
 
         }
-        if(multiplicadorScore == 6)
+        if(multiplicadorScore >= 6)
         {
             barra4_s.gameObject.SetActive(true);
 
         }
-        if(multiplicadorScore == 7)
+        if(multiplicadorScore >= 7)
         {
             barra5_s.gameObject.SetActive(true);
    
         }
 
-        if (multiplicadorCoins == 3)
+        if (multiplicadorCoins >= 3)
         {
             barra1_c.gameObject.SetActive(true);
 
         }
-        if (multiplicadorCoins == 4)
+        if (multiplicadorCoins >= 4)
         {
             barra2_c.gameObject.SetActive(true);
 
         }
-        if (multiplicadorCoins == 5)
+        if (multiplicadorCoins >= 5)
         {
             barra3_c.gameObject.SetActive(true);
 
         }
-        if(multiplicadorCoins == 6)
+        if(multiplicadorCoins >= 6)
         {
             barra4_c.gameObject.SetActive(true);
 
         }
-        if (multiplicadorCoins == 7)
+        if (multiplicadorCoins >= 7)
         {
             barra5_c.gameObject.SetActive(true);
 
         }
 
-        // Durations of 6 to 10 seconds map to bars 1 to 5 the same way. The exact float comparison
-        // relies on the length changing here only in whole steps of 1.
-        if(powerUpLenght == 6)
+        // Durations of 6 to 10 seconds map to bars 1 to 5 the same way.
+        if(powerUpLenght >= 6)
         {
             barra1_t.gameObject.SetActive(true);
         }
         
-        if(powerUpLenght == 7)
+        if(powerUpLenght >= 7)
         {
             barra2_t.gameObject.SetActive(true);
         }
                 
-        if(powerUpLenght == 8)
+        if(powerUpLenght >= 8)
         {
             barra3_t.gameObject.SetActive(true);
         }
                 
-        if(powerUpLenght == 9)
+        if(powerUpLenght >= 9)
         {
             barra4_t.gameObject.SetActive(true);
         }
                 
-        if(powerUpLenght == 10)
+        if(powerUpLenght >= 10)
         {
            
             barra5_t.gameObject.SetActive(true);

@@ -166,6 +166,14 @@ public class JobTests : Play
         Do("wait 0.5");
         Assert.Equal(4, sm.coinCountInGame);
         Assert.Equal(2, PlayerPrefs.GetInt("ContadorPower"));
+
+        // Pickups while another power-up runs double the normal rate, not the raised one.
+        Fly();
+        PickUp(0);
+        Do("wait 0.3");
+        PickUp(0);
+        Do("wait 0.3");
+        Assert.Equal(10f, sm.pointsPerSecond);
     }
 
     [Fact]
@@ -349,6 +357,13 @@ public class JobTests : Play
         Do("click Achievements.CosmeticItems");
         Assert.Equal(125, PlayerPrefs.GetInt("TotalCoins"));
         Assert.Equal("3 / 3", Text("cosmeticItemsNr"));
+
+        // Kills that meet the saved goal and the next pay a claim for each, however long the player waits.
+        Do("click Achievements.QuitToMainMenu");
+        PlayerPrefs.SetInt("InimigosTotal", 60);
+        Do("click MainMenu.Achievements", "wait 0.5", "click Achievements.KillEnemies", "click Achievements.KillEnemies", "click Achievements.KillEnemies");
+        Assert.Equal(125 + 2 * 25, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.StartsWith("Kill 80 Enemies", Text("enemiesToKill"));
     }
 
     [Fact]

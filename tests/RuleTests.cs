@@ -14,7 +14,8 @@ public class RuleTests : Play
         Do("click MainMenu.Achievements");
         Assert.True(Shows("collectCoins") && Shows("collectScore") && Shows("collectPowerups") && Shows("collectPowerUpgrades") && Shows("collectCoinsGastas"));
         Do("click Achievements.CollectCoins", "click Achievements.GetScore", "click Achievements.CollectPowerUps", "click Achievements.UpgradePowerUps", "click Achievements.CoinsSpent");
-        Assert.Equal(5 * 25, PlayerPrefs.GetInt("TotalCoins"));
+        Do("click Achievements.UpgradePowerUps", "click Achievements.UpgradePowerUps"); // 15 upgrades meet the goals 5, 10 and 15
+        Assert.Equal(7 * 25, PlayerPrefs.GetInt("TotalCoins"));
         Assert.StartsWith("Collect 50 Coins", Text("coinsToCollect"));
         Assert.StartsWith("Get 2000 Score", Text("scoreToGet"));
         Assert.StartsWith("Catch 30 PowerUps", Text("powerUpsToGet"));
