@@ -77,8 +77,8 @@ public class PauseMenu : MonoBehaviour
     {
         // Banks this run's coins and score into the lifetime totals before leaving, because the
         // scene load discards the in-run counts.
-        sm.totalCoins = (int)sm.totalCoins + (int)sm.coinCountInGame;
-        sm.totalCoinsAchiv = (int)sm.totalCoinsAchiv + (int)sm.coinCountInGame;
+        sm.totalCoins = sm.totalCoins + sm.coinCountInGame;
+        sm.totalCoinsAchiv = sm.totalCoinsAchiv + sm.coinCountInGame;
         sm.scoreTotal = sm.scoreTotal + sm.scoreCount;
         source.PlayOneShot(pressButton);
         // timeScale is global, so it must be restored before loading or the pause would carry into
