@@ -30,8 +30,7 @@ public class ObjectPooling : MonoBehaviour
     /// </summary>
     public GameObject GetPooledObject() 
     {
-        int i = 0;
-        for (; i < pooledObjects.Count; i++)
+        for (int i = 0; i < pooledObjects.Count; i++)
         {
             if (!pooledObjects[i].activeInHierarchy)
             {
