@@ -8,7 +8,7 @@ public class CloudGenerator : MonoBehaviour //CloudGenerator: gerar nuvens no ba
 {
 
     public Transform generationPoint;
-    private int platformSelector; //Escolher nuvens
+    private int cloudSelector; //Escolher nuvens
 
     public ObjectPooling[] theObjectPools; //Criar nuvens através do ObjectPooling
 
@@ -26,12 +26,12 @@ public class CloudGenerator : MonoBehaviour //CloudGenerator: gerar nuvens no ba
         {
             // Random.Range with int bounds excludes the upper value, so every pool index can be
             // picked.
-            platformSelector = Random.Range(0, theObjectPools.Length);
+            cloudSelector = Random.Range(0, theObjectPools.Length);
 
             //Manter a mesma altura de geração de cada nuvem
             transform.position = new Vector3(transform.position.x + distanceBetween, transform.position.y, transform.position.z);
 
-            GameObject cloud = theObjectPools[platformSelector].GetPooledObject();
+            GameObject cloud = theObjectPools[cloudSelector].GetPooledObject();
             cloud.transform.position = transform.position;
             cloud.transform.rotation = transform.rotation;
             cloud.SetActive(true);
